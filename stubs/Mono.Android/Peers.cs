@@ -43,6 +43,11 @@ namespace Javax.Net.Ssl {
 	public class SSLSocketFactory : global::Java.Lang.Object {
 		protected SSLSocketFactory (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
 	}
+
+	public static class HttpsURLConnection {
+		public static SSLSocketFactory DefaultSSLSocketFactory =>
+			global::Java.Lang.Object.GetObject<SSLSocketFactory> (Jvm.NewRef (global::javax.net.ssl.SSLSocketFactory.getDefault ()), JniHandleOwnership.TransferLocalRef);
+	}
 }
 
 namespace Java.Util.Concurrent {
