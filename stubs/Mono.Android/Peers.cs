@@ -2,6 +2,15 @@
 using System;
 using Android.Runtime;
 
+namespace Android.App {
+
+	public static class Application {
+		// The Context of the running app.
+		public static global::Android.Content.Context Context =>
+			global::Java.Lang.Object.GetObject<global::Android.Content.Context> (Jvm.NewRef (global::android.content.Context.app), JniHandleOwnership.TransferLocalRef);
+	}
+}
+
 namespace Android.Content {
 
 	[Register ("android/content/Context", DoNotGenerateAcw = true)]
