@@ -104,7 +104,11 @@ namespace Android.Runtime {
 			return kinds;
 		}
 
-		static char Returns (string signature) => signature [signature.IndexOf (')') + 1] == '[' ? 'L' : signature [signature.IndexOf (')') + 1];
+		static char Returns (string signature)
+		{
+			char kind = signature [signature.IndexOf (')') + 1];
+			return kind == '[' ? 'L' : kind;
+		}
 
 		static MethodBase Method (Type type, string name, string signature)
 		{
