@@ -139,11 +139,14 @@ namespace Android.Runtime {
 				return members [(int) id - 1];
 		}
 
-		internal static java.lang.Class Class (string name) => classes.GetOrAdd (name, n => new java.lang.Class (n.Replace ('/', '.'), n switch {
-			"java/lang/Object" => typeof (object),
-			"java/lang/String" => typeof (string),
-			_ => Load (n.Replace ('/', '.')),
-		}));
+		internal static java.lang.Class Class (string name) => classes.GetOrAdd (name, n => {
+			var dotted = n.Replace ('/', '.');
+			return new java.lang.Class (dotted, n switch {
+				"java/lang/Object" => typeof (object),
+				"java/lang/String" => typeof (string),
+				_ => Load (dotted),
+			});
+		});
 
 		static Type Load (string name)
 		{
@@ -191,12 +194,10 @@ namespace Android.Runtime {
 		// A peer takes the handle of its Java object: its own reference, the local one freed if it was handed over.
 		internal static IntPtr Bind (IJavaObject peer, IntPtr handle, JniHandleOwnership transfer)
 		{
-			var value = Get (handle);
+			var value = Get (handle, transfer);
 			if (value == null)
 				return IntPtr.Zero;
 			peers.TryAdd (value, peer);
-			if (transfer == JniHandleOwnership.TransferLocalRef)
-				Delete (handle);
 			return NewRef (value);
 		}
 
